@@ -1,0 +1,67 @@
+using System.Data;
+
+namespace CNAS_DBSync
+{
+    /// <summary>
+    /// Every method builds a fresh BaseDAL and connection string from its arguments, so no
+    /// connection state is shared between calls.
+    /// </summary>
+    public class CnasDataOperation
+    {
+        public DataTable GetCnasTables(SyncInstrumentItemInfo syncInstrument)
+        {
+            BaseDAL baseDAL = new BaseDAL();
+            baseDAL.CreateConnectString(syncInstrument.SyncTargetDBInfo.DBHost,
+                                        syncInstrument.SyncTargetDBInfo.DBName,
+                                        syncInstrument.SyncTargetDBInfo.DBUser,
+                                        syncInstrument.SyncTargetDBInfo.DBPwd);
+            // The table list is filtered by the database user name, not by DBName.
+            return baseDAL.GetTableNames(syncInstrument.SyncTargetDBInfo.DBUser);
+
+        }
+        public DataTable GetCnasTableStruct(SyncInstrumentItemInfo syncInstrument)
+        {
+            BaseDAL baseDAL = new BaseDAL();
+            baseDAL.CreateConnectString(syncInstrument.SyncTargetDBInfo.DBHost,
+                                        syncInstrument.SyncTargetDBInfo.DBName,
+                                        syncInstrument.SyncTargetDBInfo.DBUser,
+                                        syncInstrument.SyncTargetDBInfo.DBPwd);
+            // Only the first sync parameter's target table is read, so this throws when
+            // LstSyncPramas is empty and ignores the target tables of any further entries.
+            return baseDAL.GetTableStruct(syncInstrument.LstSyncPramas[0].TargetTable);
+        }
+
+        /// <summary>
+        /// 将数据插入CNAS库
+        /// </summary>
+        public int InsertCnasTableData(DataTable dt, SyncInstrumentItemInfo syncInstrument)
+        {
+            BaseDAL baseDAL = new BaseDAL();
+            baseDAL.CreateConnectString(syncInstrument.SyncTargetDBInfo.DBHost,
+                                        syncInstrument.SyncTargetDBInfo.DBName,
+                                        syncInstrument.SyncTargetDBInfo.DBUser,
+                                        syncInstrument.SyncTargetDBInfo.DBPwd);
+
+            // Returns the count from InsertCnasData; all entries of LstSyncPramas are passed,
+            // unlike the structure lookup.
+            return baseDAL.InsertCnasData(dt, syncInstrument.LstSyncPramas);
+        }
+
+        /// <summary>
+        /// 测试CNAS服务器的连接
+        /// </summary>
+        /// <param name="strHost">DBHost</param>
+        /// <param name="strName">DBName</param>
+        /// <param name="strUser">User</param>
+        /// <param name="strPwd">Pwd</param>
+        public bool TestCnasLink(string strHost, string strName, string strUser, string strPwd)
+        {
+            // Takes raw values rather than a SyncInstrumentItemInfo, so settings can be tested
+            // before they are saved.
+            BaseDAL baseDAL = new BaseDAL();
+            baseDAL.CreateConnectString(strHost, strName, strUser, strPwd);
+            return baseDAL.LinkCnasTest();
+        }
+
+    }
+}
