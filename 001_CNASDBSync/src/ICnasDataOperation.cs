@@ -48,6 +48,14 @@ namespace CNAS_DBSync
         /// <param name="syncitem"></param>
         /// <returns></returns>
         DataTable GetCNASTableTypeLenth(string strTableName,SyncInstrumentItemInfo syncitem) ;
+
+        /// <summary>
+        /// 检查MAC地址是否在CNAS库允许使用的电脑中
+        /// </summary>
+        /// <param name="dbInfo"></param>
+        /// <param name="strMac"></param>
+        /// <returns></returns>
+        bool CheckMacMessage(DataBaseInfo dbInfo, string strMac);
         
 
     }

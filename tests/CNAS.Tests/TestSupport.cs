@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CNAS_DBSync;
+using MySqlConnector;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CNAS.Tests
+{
+    /// <summary>
+    /// The private MariaDB that tests/run.sh starts (database and user "cnas"), and helpers for the forms.
+    /// </summary>
+    public static class TestSupport
+    {
+        public static readonly string Port = Environment.GetEnvironmentVariable("CNAS_TEST_PORT") ?? "3307";
+
+        public static DataBaseInfo DbInfo(string strPwd = "cnas_pwd", string strPort = null)
+        {
+            return new DataBaseInfo { DBHost = "127.0.0.1", DBName = "cnas", DBUser = "cnas", DBPwd = strPwd, DBPort = strPort ?? Port, DataBaseCode = "cnas" };
+        }
+
+        public static string DataFile(string name)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+        }
+
+        /// <summary>
+        /// An item whose source is the shipped Excel test file and whose target is the test database,
+        /// mapping SampleNo, Result and TestTime (the date field) of sheet Results into table.
+        /// </summary>
+        public static SyncInstrumentItemInfo Item(string table, DataBaseInfo dbInfo = null)
+        {
+            return new SyncInstrumentItemInfo
+            {
+                Code = "T1",
+                SyncInstrumentDSInfo = new InstrumentDataSourceInfo { InstrumentDataSourceType = DataSourceType.Excel, LocalPath = DataFile("instrument.xlsx") },
+                SyncTargetDBInfo = dbInfo ?? DbInfo(),
+                LstSyncPramas = new[] { "SampleNo", "Result", "TestTime" }.Select(f => new SyncParamasInfo
+                {
+                    SourceTable = "Results", SourceField = f, TargetTable = table, TargetField = f, IfDateField = f == "TestTime"
+                }).ToList()
+            };
+        }
+
+        public static object Sql(string strSql)
+        {
+            var b = new MySqlConnectionStringBuilder { Server = "127.0.0.1", Port = uint.Parse(Port), Database = "cnas", UserID = "cnas", Password = "cnas_pwd" };
+            using (var conn = new MySqlConnection(b.ConnectionString))
+            using (var cmd = new MySqlCommand(strSql, conn))
+            {
+                conn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>A fresh CNAS table: SampleNo VARCHAR(10), Result DECIMAL(10,2), TestTime DATETIME, and extra columns.</summary>
+        public static void CreateResultTable(string table, string extraColumns = "")
+        {
+            Sql("DROP TABLE IF EXISTS " + table);
+            Sql("CREATE TABLE " + table + " (Id INT AUTO_INCREMENT PRIMARY KEY, SampleNo VARCHAR(10), Result DECIMAL(10,2), TestTime DATETIME" + extraColumns + ")");
+        }
+
+        /// <summary>Runs action, closing each message box it opens; returns their texts.</summary>
+        public static List<string> CloseMessageBoxes(Action action)
+        {
+            var texts = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        /// <summary>Clicks a button the way the user does, also on a tab page that is not in front.</summary>
+        public static void Click(Button button)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+    }
+}
