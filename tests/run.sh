@@ -1,11 +1,16 @@
 #!/usr/bin/env bash
-# Builds everything and runs the tests against a private MariaDB (port 3307), which it starts and stops.
+# Builds everything and runs the tests under Xvfb against a private MariaDB (port 3307), which it starts and stops.
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 D="$(mktemp -d)"
 PORT="${CNAS_TEST_PORT:-3307}"
-stop() { kill "$(cat "$D/mysqld.pid" 2>/dev/null)" 2>/dev/null || true; sleep 2; rm -rf "$D"; }
+N=99; while [ -e "/tmp/.X11-unix/X$N" ] || [ -e "/tmp/.X$N-lock" ]; do N=$((N + 1)); done
+stop() {
+    kill "$(cat "$D/mysqld.pid" 2>/dev/null)" "$(cat "$D/xvfb.pid" 2>/dev/null)" 2>/dev/null || true
+    sleep 2; rm -rf "$D"
+}
 trap stop EXIT
+Xvfb ":$N" -screen 0 1280x1024x24 -nolisten tcp >"$D/xvfb.log" 2>&1 & echo $! >"$D/xvfb.pid"
 mariadb-install-db --datadir="$D/data" --user=root --auth-root-authentication-method=normal --skip-test-db >"$D/install.log" 2>&1
 mariadbd --no-defaults --datadir="$D/data" --socket="$D/mysqld.sock" --port="$PORT" --bind-address=127.0.0.1 \
     --user=root --pid-file="$D/mysqld.pid" --character-set-server=utf8mb4 >"$D/mysqld.log" 2>&1 &
@@ -16,7 +21,8 @@ CREATE USER 'cnas'@'127.0.0.1' IDENTIFIED BY 'cnas_pwd';
 GRANT ALL ON cnas.* TO 'cnas'@'127.0.0.1';
 SQL
 mariadb --socket="$D/mysqld.sock" -uroot cnas < "$ROOT/001_CNASDBSync/sql/cnas_schema.sql"
-export CNAS_TEST_PORT="$PORT"
+for i in $(seq 30); do [ -e "/tmp/.X11-unix/X$N" ] && break; sleep 1; done
+export CNAS_TEST_PORT="$PORT" DISPLAY=":$N"
 cd "$ROOT"
 dotnet build CNAS.sln
-xvfb-run -a dotnet test CNAS.sln --no-build "$@"
+dotnet test CNAS.sln --no-build "$@"

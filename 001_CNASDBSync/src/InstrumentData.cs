@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Data.Odbc;
 using System.IO;
 using System.Linq;
@@ -46,6 +47,28 @@ namespace CommonClass
                     dtResult.ImportRow(dr);
             }
             return dtResult;
+        }
+
+        /// <summary>
+        /// 逐张读入表，键为表名
+        /// </summary>
+        protected static Dictionary<string, DataTable> ReadTables(IEnumerable<string> lstTable, Func<string, DataTable> fillTable)
+        {
+            Dictionary<string, DataTable> dictTables = new Dictionary<string, DataTable>();
+            foreach (string strTable in lstTable)
+            {
+                DataTable dt = fillTable(strTable);
+                dt.TableName = strTable;
+                dictTables[strTable] = dt;
+            }
+            return dictTables;
+        }
+
+        protected static DataTable Fill(DbDataAdapter adapter)
+        {
+            DataTable dt = new DataTable();
+            adapter.Fill(dt);
+            return dt;
         }
     }
 
@@ -116,7 +139,6 @@ namespace CommonClass
 
         public override Dictionary<string, DataTable> GetInstrumentData()
         {
-            Dictionary<string, DataTable> dictTables = new Dictionary<string, DataTable>();
             using (OdbcConnection conn = new OdbcConnection(strConnect))
             {
                 conn.Open();
@@ -129,24 +151,11 @@ namespace CommonClass
                 catch (Exception)
                 {
                     // Mono的ODBC不提供架构信息，改读系统表
-                    lstTable = Fill(conn, "SELECT Name FROM MSysObjects WHERE Type=1 AND Flags=0").Rows.Cast<DataRow>()
+                    lstTable = Fill(new OdbcDataAdapter("SELECT Name FROM MSysObjects WHERE Type=1 AND Flags=0", conn)).Rows.Cast<DataRow>()
                                    .Select(r => Convert.ToString(r[0])).ToList();
                 }
-                foreach (string strTable in lstTable)
-                {
-                    DataTable dt = Fill(conn, string.Format("SELECT * FROM [{0}]", strTable));
-                    dt.TableName = strTable;
-                    dictTables[strTable] = dt;
-                }
+                return ReadTables(lstTable, strTable => Fill(new OdbcDataAdapter(string.Format("SELECT * FROM [{0}]", strTable), conn)));
             }
-            return dictTables;
-        }
-
-        private static DataTable Fill(OdbcConnection conn, string strSql)
-        {
-            DataTable dt = new DataTable();
-            new OdbcDataAdapter(strSql, conn).Fill(dt);
-            return dt;
         }
     }
 
@@ -165,27 +174,13 @@ namespace CommonClass
 
         public override Dictionary<string, DataTable> GetInstrumentData()
         {
-            Dictionary<string, DataTable> dictTables = new Dictionary<string, DataTable>();
             using (SqliteConnection conn = new SqliteConnection(strConnect))
             {
                 conn.Open();
-                DataTable dtNames = Fill(conn, "SELECT name FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'");
-                foreach (DataRow dr in dtNames.Rows)
-                {
-                    string strTable = Convert.ToString(dr[0]);
-                    DataTable dt = Fill(conn, string.Format("SELECT * FROM \"{0}\"", strTable.Replace("\"", "\"\"")));
-                    dt.TableName = strTable;
-                    dictTables[strTable] = dt;
-                }
+                DataTable dtNames = Fill(new SqliteDataAdapter("SELECT name FROM sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite_%'", conn));
+                return ReadTables(dtNames.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])),
+                                  strTable => Fill(new SqliteDataAdapter(string.Format("SELECT * FROM \"{0}\"", strTable.Replace("\"", "\"\"")), conn)));
             }
-            return dictTables;
-        }
-
-        private static DataTable Fill(SqliteConnection conn, string strSql)
-        {
-            DataTable dt = new DataTable();
-            new SqliteDataAdapter(strSql, conn).Fill(dt);
-            return dt;
         }
     }
 }

@@ -131,7 +131,7 @@ namespace CNAS_DBSync
             // pnlTop
             // 
             this.pnlTop.Dock = DockStyle.Top;
-            this.pnlTop.Height = 64;
+            this.pnlTop.Height = 72;
             this.pnlTop.Controls.Add(this.btnDataSource);
             this.pnlTop.SetFlowBreak(this.btnDataSource, true);
             this.pnlTop.Controls.Add(new Label { Text = "源表", AutoSize = true });
@@ -187,7 +187,7 @@ namespace CNAS_DBSync
             // 
             // frmSyncParams
             // 
-            this.ClientSize = new System.Drawing.Size(760, 400);
+            this.ClientSize = new System.Drawing.Size(840, 400);
             this.Controls.Add(this.dgvParams);
             this.Controls.Add(this.pnlBottom);
             this.Controls.Add(this.pnlTop);

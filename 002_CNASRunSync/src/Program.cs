@@ -20,6 +20,7 @@ namespace CNAS_RunSync
             Application.SetCompatibleTextRenderingDefault(false);
 
             string strECMessageForm = "";
+            CheckAvailability(ref strECMessageForm);
             if (strECMessageForm != "")
             {
                 MessageBox.Show(strECMessageForm);
@@ -88,7 +89,7 @@ namespace CNAS_RunSync
                     dbInfo = new DataBaseInfo { DataBaseCode = "cnas" };
                 }
 
-                if (CnasDataOperationFact.CnasDataOperation().TestConnect(dbInfo) == false)
+                if (CnasDataOperationFact.CnasDataOperation().TestConnect(dbInfo.DBHost, dbInfo.DBName, dbInfo.DBUser, dbInfo.DBPwd, dbInfo.DBPort) == false)
                 {
                     strErrorMsg = "无法正常连接CNAS库，请先配置数据库连接。";
                     return;

@@ -57,8 +57,8 @@ namespace CNAS_RunSync
             lblTitle.Text = string.Format("当前仪器：【{0}】",syncInstrumentItem.Code);
             if (syncInstrumentItem.LstSyncPramas == null) return;
             if(syncInstrumentItem.SyncInstrumentDSInfo == null)  return;
-            if (syncInstrumentItem.SyncInstrumentDSInfo.InstrumentDataSourceType== DataSourceType.Unknown) return;
-            lblTitleMsg.Text = string.Format("类型：{0}  路径：{1}",syncInstrumentItem.SyncInstrumentDSInfo.InstrumentDataSourceType.ToString(), syncInstrumentItem.SyncInstrumentDSInfo.Path);
+            if (syncInstrumentItem.SyncInstrumentDSInfo.InstrumentDataSourceType== DataSourceType.None) return;
+            lblTitleMsg.Text = string.Format("类型：{0}  路径：{1}",syncInstrumentItem.SyncInstrumentDSInfo.InstrumentDataSourceType.ToString(), syncInstrumentItem.SyncInstrumentDSInfo.LocalPath);
             var dictSyncTime = ReadSyncTime();
             if (dictSyncTime?.ContainsKey(syncInstrumentItem.Code)==true)
             {
@@ -261,7 +261,7 @@ namespace CNAS_RunSync
         private void RunUpLoad(DataTable dtReadySource)
         {
             if (dtReadySource == null || dtReadySource.Rows.Count <=0) return;
-            DataTable targetTableStructue = CnasDataOperationFact.CnasDataOperation().GetCNASTablesStruct(syncInstrumentItem.LstSyncPramas[0].TargetTable, syncInstrumentItem.SyncTargetDBInfo);
+            DataTable targetTableStructue = CnasDataOperationFact.CnasDataOperation().GetCNASTablesStruct(syncInstrumentItem.LstSyncPramas[0].TargetTable, syncInstrumentItem);
             if (targetTableStructue.Columns.Count <= 0)
             {
                 MessageBox.Show("未能成功读取CNAS数据库列，请检查数据库配置。");
@@ -327,8 +327,7 @@ namespace CNAS_RunSync
                 drTargetData.AcceptChanges();
 
                 //执行仪器逻辑插入或更新检验数据
-                int insertResult = CnasDataOperationFact.CnasDataOperation().InsertDataToCNASTable(GlobalCommonOperation.ConvertDataRowToTable(drTargetData), syncInstrumentItem.SyncTargetDBInfo,
-                    syncInstrumentItem.LstSyncPramas, syncInstrumentItem.CnasInstrumentColumn, syncInstrumentItem.lstFixedValue);
+                int insertResult = CnasDataOperationFact.CnasDataOperation().InsertDataToCNASTable(GlobalCommonOperation.ConvertDataRowToTable(drTargetData), syncInstrumentItem);
 
                 // Insert result codes: a positive number means success, -1 means the connection
                 // was lost and the rest of the batch is abandoned, -2 is counted as "other", and

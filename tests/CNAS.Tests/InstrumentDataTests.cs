@@ -11,7 +11,7 @@ namespace CNAS.Tests
         [Fact]
         public void Excel_ReturnsSheetsByNameWithTypedColumns()
         {
-            var data = InstrumentDataFact.CreateInstrumentDataSource(DataSourceType.Excel, new object[] { TestSupport.DataFile("instrument.xlsx") });
+            var data = InstrumentDataFact.CreateInstrumentDataSource(DataSourceType.Excel, new object[] { TestSupport.ConfigFile("YQ001.xlsx") });
             var dt = data.GetInstrumentData()["Results"];
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal("S002", dt.Rows[1]["SampleNo"]);

@@ -24,13 +24,23 @@ namespace CNAS.Tests
             return new DataBaseInfo { DBHost = "127.0.0.1", DBName = "cnas", DBUser = "cnas", DBPwd = strPwd, DBPort = strPort ?? Port, DataBaseCode = "cnas" };
         }
 
-        public static string DataFile(string name)
+        public static string ConfigFile(string name)
         {
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", name);
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Config", name);
+        }
+
+        /// <summary>Runs action with a settings file of the program replaced by json, then puts the file back.</summary>
+        public static void WithConfig(string name, string json, Action action)
+        {
+            string path = ConfigFile(name);
+            string old = File.Exists(path) ? File.ReadAllText(path) : null;
+            File.WriteAllText(path, json);
+            try { action(); }
+            finally { if (old == null) File.Delete(path); else File.WriteAllText(path, old); }
         }
 
         /// <summary>
-        /// An item whose source is the shipped Excel test file and whose target is the test database,
+        /// An item whose source is the shipped sample Excel file and whose target is the test database,
         /// mapping SampleNo, Result and TestTime (the date field) of sheet Results into table.
         /// </summary>
         public static SyncInstrumentItemInfo Item(string table, DataBaseInfo dbInfo = null)
@@ -38,7 +48,7 @@ namespace CNAS.Tests
             return new SyncInstrumentItemInfo
             {
                 Code = "T1",
-                SyncInstrumentDSInfo = new InstrumentDataSourceInfo { InstrumentDataSourceType = DataSourceType.Excel, LocalPath = DataFile("instrument.xlsx") },
+                SyncInstrumentDSInfo = new InstrumentDataSourceInfo { InstrumentDataSourceType = DataSourceType.Excel, LocalPath = ConfigFile("YQ001.xlsx") },
                 SyncTargetDBInfo = dbInfo ?? DbInfo(),
                 LstSyncPramas = new[] { "SampleNo", "Result", "TestTime" }.Select(f => new SyncParamasInfo
                 {

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CNAS_DBSync;
+using CNAS_RunSync;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace CNAS.Tests
+{
+    public class RunSyncTests
+    {
+        /// <summary>
+        /// An SQLite instrument file with rows 1, 2 and 30 days old (the shipped settings show 7 days), mapped into a
+        /// fresh CNAS table whose column 11 (Rounded) takes RawValue.
+        /// </summary>
+        private static SyncInstrumentItemInfo SqliteItem(string table, params object[] rawValues)
+        {
+            TestSupport.CreateResultTable(table, ", C4 INT, C5 INT, C6 INT, C7 INT, C8 INT, C9 INT, C10 INT, Rounded DECIMAL(10,3)");
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+            using (var conn = new SqliteConnection("Data Source=" + path))
+            {
+                conn.Open();
+                new SqliteCommand("CREATE TABLE Results (SampleNo TEXT, Result DOUBLE, TestTime DATETIME, RawValue)", conn).ExecuteNonQuery();
+                for (int i = 0; i < 3; i++)
+                {
+                    var cmd = new SqliteCommand("INSERT INTO Results VALUES (@no, @r, @t, @raw)", conn);
+                    cmd.Parameters.AddWithValue("@no", "S00" + (i + 1));
+                    cmd.Parameters.AddWithValue("@r", 1.5 + i);
+                    cmd.Parameters.AddWithValue("@t", DateTime.Now.AddDays(new[] { -2, -1, -30 }[i]).ToString("yyyy-MM-dd HH:mm:ss"));
+                    cmd.Parameters.AddWithValue("@raw", i < rawValues.Length ? rawValues[i] : 1);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            var item = TestSupport.Item(table);
+            item.Code = "SQ_" + table;
+            item.SyncInstrumentDSInfo = new InstrumentDataSourceInfo { InstrumentDataSourceType = DataSourceType.SQLLite, LocalPath = path };
+            item.LstSyncPramas.Add(new SyncParamasInfo { SourceTable = "Results", SourceField = "RawValue", TargetTable = table, TargetField = "Rounded" });
+            return item;
+        }
+
+        private static ucSynchrousMain Show(SyncInstrumentItemInfo item)
+        {
+            var uc = new ucSynchrousMain(item) { Dock = DockStyle.Fill };
+            var form = new Form { ClientSize = new System.Drawing.Size(940, 600) };
+            form.Controls.Add(uc);
+            form.Show();
+            return uc;
+        }
+
+        private static List<string> Upload(ucSynchrousMain uc, params int[] rows)
+        {
+            var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
+            foreach (int i in rows)
+                dgv.Rows[i].Cells[0].Value = true;
+            return TestSupport.CloseMessageBoxes(() => TestSupport.Click(TestSupport.Find<Button>(uc, "btnRunData")));
+        }
+
+        [Fact]
+        public void OperationPwd_OnlyTheConfiguredPasswordGivesOk()
+        {
+            var form = new frmOperationPwd();
+            form.Show();
+            var txtPwd = TestSupport.Find<TextBox>(form, "txtPwd");
+            foreach (string pwd in new[] { "", "wrong" })
+            {
+                txtPwd.Text = pwd;
+                TestSupport.Click(TestSupport.Find<Button>(form, "btnOK"));
+                Assert.True(form.Visible);
+                Assert.Equal("操作密码错误，请重新输入！", TestSupport.Find<Label>(form, "lblMsg").Text);
+            }
+            txtPwd.Text = "123456";
+            TestSupport.Click(TestSupport.Find<Button>(form, "btnOK"));
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void MainWindow_ShowsEachConfiguredInstrument()
+        {
+            var form = new frmSynchrousMain();
+            form.Show();
+            var tab = Assert.Single(TestSupport.Find<TabControl>(form, "tabInstruments").TabPages.Cast<TabPage>());
+            Assert.Equal("YQ001", tab.Text);
+            var uc = Assert.IsType<ucSynchrousMain>(Assert.Single(tab.Controls.Cast<Control>()));
+            Assert.Equal("当前仪器：【YQ001】", TestSupport.Find<Label>(uc, "lblTitle").Text);
+            Assert.EndsWith("YQ001.xlsx", TestSupport.Find<Label>(uc, "lblTitleMsg").Text);
+            // its own ShowDelayDays (Config/SystemFormatConfig.YQ001.json) reaches back far enough for the sample rows
+            Assert.Equal(new[] { "S002", "S001" }, TestSupport.Find<DataGridView>(uc, "dgvSyncData").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SampleNo"].Value));
+        }
+
+        [Fact]
+        public void Upload_SendsTickedRowsRecordsTimeAndShowsItOnNextLoad()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "SyncTime.bin"));
+            var item = SqliteItem("t_upload");
+            var uc = Show(item);
+            var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
+            Assert.Equal(new[] { "S002", "S001" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SampleNo"].Value));
+
+            var messages = Upload(uc, 0, 1);
+            Assert.Equal(new[] { "上传操作完成！其中成功2条，失败0条，其他0条。" }, messages);
+            Assert.Equal("S001,S002", TestSupport.Sql("SELECT GROUP_CONCAT(SampleNo ORDER BY SampleNo) FROM t_upload"));
+            Assert.Contains("上传操作完成！其中成功2条", TestSupport.Find<RichTextBox>(uc, "rtxtLog").Text);
+
+            var next = Show(item);
+            Assert.StartsWith("最近上传时间：" + DateTime.Now.ToString("yyyy-MM-dd"), TestSupport.Find<Label>(next, "lblTitleLastUpdateTime").Text);
+        }
+
+        [Fact]
+        public void FindKeepsMatchingRowsAndCancelClearsTicks()
+        {
+            var uc = Show(SqliteItem("t_find"));
+            var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
+            TestSupport.Find<ComboBox>(uc, "cmbColumns").SelectedValue = "Result";
+            TestSupport.Find<ComboBox>(uc, "combCondition").SelectedItem = "大于";
+            TestSupport.Find<TextBox>(uc, "txtFind").Text = "2";
+            TestSupport.Click(TestSupport.Find<Button>(uc, "btnFind"));
+            Assert.Equal(new[] { "S002" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SampleNo"].Value));
+
+            dgv.Rows[0].Cells[0].Value = true;
+            TestSupport.Click(TestSupport.Find<Button>(uc, "btnCancelFind"));
+            Assert.Equal(false, dgv.Rows[0].Cells[0].Value);
+            Assert.Equal(new[] { "未能获得上传数据，请查询筛选后重试！" }, Upload(uc));
+        }
+
+        [Fact]
+        public void Upload_ValueThatCannotConvertStopsWithTheMessage()
+        {
+            var uc = Show(SqliteItem("t_convert", "abc", 1));
+            var messages = Upload(uc, 1);
+            Assert.StartsWith("发生数据转换错误，请重新配置映射字段或修改字段值。", Assert.Single(messages));
+            Assert.Equal(0L, TestSupport.Sql("SELECT COUNT(*) FROM t_convert"));
+        }
+
+        [Fact]
+        public void Upload_RoundsColumn11HalfToEvenAndLogsIt()
+        {
+            var uc = Show(SqliteItem("t_round", 1.225, 1.235));
+            Upload(uc, 0, 1);
+            Assert.Equal("1.220,1.240", TestSupport.Sql("SELECT GROUP_CONCAT(Rounded ORDER BY SampleNo) FROM t_round"));
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "CNAS_RunSync.log");
+            log4net.LogManager.Shutdown();
+            Assert.Contains("逐行插入目标数据，最终准备插入(更新)数据行1.235", File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void CheckAvailability_GeneralVersionThenDatabaseThenMac()
+        {
+            string msg = "";
+            TestSupport.WithConfig("SystemFormatConfig.json", "{\"StartGeneralVersion\":\"1\",\"TargetDBType\":\"MySql\"}", () => Program.CheckAvailability(ref msg));
+            Assert.Equal("", msg);
+            Assert.Equal("MySql", CnasSynchronusClient.GlobalCommonOperation.strTargetDbType);
+
+            var db = TestSupport.DbInfo(strPort: "3309");
+            TestSupport.WithConfig("LocalCnasDB.json", Newtonsoft.Json.JsonConvert.SerializeObject(db), () => Program.CheckAvailability(ref msg));
+            Assert.Equal("无法正常连接CNAS库，请先配置数据库连接。", msg);
+
+            msg = "";
+            TestSupport.Sql("DELETE FROM cnas_client_mac");
+            TestSupport.WithConfig("LocalCnasDB.json", Newtonsoft.Json.JsonConvert.SerializeObject(TestSupport.DbInfo()), () => Program.CheckAvailability(ref msg));
+            Assert.Equal("当前电脑没有使用权限，请联系管理员。", msg);
+        }
+    }
+}
