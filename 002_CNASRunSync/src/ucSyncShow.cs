@@ -250,7 +250,7 @@ namespace CNAS_RunSync
                 foreach (DataRow dr in dtGetCnasColumns.Rows)
                 {
                     dr.AcceptChanges();
-                    int result = CnasDataOperationFact.CnasDataOperation().InsertDataToCNASTable(dr.Table, syncInstrumentItem);
+                    int result = CnasDataOperationFact.CnasDataOperation().InsertDataToCNASTable(CnasSynchronusClient.GlobalCommonOperation.ConvertDataRowToTable(dr), syncInstrumentItem);
                     if (result > 0)
                     {
                         nProNum++;

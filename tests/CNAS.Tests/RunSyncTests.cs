@@ -5,42 +5,12 @@ using System.Linq;
 using System.Windows.Forms;
 using CNAS_DBSync;
 using CNAS_RunSync;
-using Mono.Data.Sqlite;
 using Xunit;
 
 namespace CNAS.Tests
 {
     public class RunSyncTests
     {
-        /// <summary>
-        /// An SQLite instrument file with rows 1, 2 and 30 days old (the shipped settings show 7 days), mapped into a
-        /// fresh CNAS table whose column 11 (Rounded) takes RawValue.
-        /// </summary>
-        private static SyncInstrumentItemInfo SqliteItem(string table, params object[] rawValues)
-        {
-            TestSupport.CreateResultTable(table, ", C4 INT, C5 INT, C6 INT, C7 INT, C8 INT, C9 INT, C10 INT, Rounded DECIMAL(10,3)");
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
-            using (var conn = new SqliteConnection("Data Source=" + path))
-            {
-                conn.Open();
-                new SqliteCommand("CREATE TABLE Results (SampleNo TEXT, Result DOUBLE, TestTime DATETIME, RawValue)", conn).ExecuteNonQuery();
-                for (int i = 0; i < 3; i++)
-                {
-                    var cmd = new SqliteCommand("INSERT INTO Results VALUES (@no, @r, @t, @raw)", conn);
-                    cmd.Parameters.AddWithValue("@no", "S00" + (i + 1));
-                    cmd.Parameters.AddWithValue("@r", 1.5 + i);
-                    cmd.Parameters.AddWithValue("@t", DateTime.Now.AddDays(new[] { -2, -1, -30 }[i]).ToString("yyyy-MM-dd HH:mm:ss"));
-                    cmd.Parameters.AddWithValue("@raw", i < rawValues.Length ? rawValues[i] : 1);
-                    cmd.ExecuteNonQuery();
-                }
-            }
-            var item = TestSupport.Item(table);
-            item.Code = "SQ_" + table;
-            item.SyncInstrumentDSInfo = new InstrumentDataSourceInfo { InstrumentDataSourceType = DataSourceType.SQLLite, LocalPath = path };
-            item.LstSyncPramas.Add(new SyncParamasInfo { SourceTable = "Results", SourceField = "RawValue", TargetTable = table, TargetField = "Rounded" });
-            return item;
-        }
-
         private static ucSynchrousMain Show(SyncInstrumentItemInfo item)
         {
             var uc = new ucSynchrousMain(item) { Dock = DockStyle.Fill };
@@ -95,7 +65,7 @@ namespace CNAS.Tests
         public void Upload_SendsTickedRowsRecordsTimeAndShowsItOnNextLoad()
         {
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "SyncTime.bin"));
-            var item = SqliteItem("t_upload");
+            var item = TestSupport.SqliteItem("t_upload");
             var uc = Show(item);
             var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
             Assert.Equal(new[] { "S002", "S001" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SampleNo"].Value));
@@ -112,7 +82,7 @@ namespace CNAS.Tests
         [Fact]
         public void FindKeepsMatchingRowsAndCancelClearsTicks()
         {
-            var uc = Show(SqliteItem("t_find"));
+            var uc = Show(TestSupport.SqliteItem("t_find"));
             var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
             TestSupport.Find<ComboBox>(uc, "cmbColumns").SelectedValue = "Result";
             TestSupport.Find<ComboBox>(uc, "combCondition").SelectedItem = "大于";
@@ -129,7 +99,7 @@ namespace CNAS.Tests
         [Fact]
         public void Upload_ValueThatCannotConvertStopsWithTheMessage()
         {
-            var uc = Show(SqliteItem("t_convert", "abc", 1));
+            var uc = Show(TestSupport.SqliteItem("t_convert", "abc", 1));
             var messages = Upload(uc, 1);
             Assert.StartsWith("发生数据转换错误，请重新配置映射字段或修改字段值。", Assert.Single(messages));
             Assert.Equal(0L, TestSupport.Sql("SELECT COUNT(*) FROM t_convert"));
@@ -138,7 +108,7 @@ namespace CNAS.Tests
         [Fact]
         public void Upload_RoundsColumn11HalfToEvenAndLogsIt()
         {
-            var uc = Show(SqliteItem("t_round", 1.225, 1.235));
+            var uc = Show(TestSupport.SqliteItem("t_round", 1.225, 1.235));
             Upload(uc, 0, 1);
             Assert.Equal("1.220,1.240", TestSupport.Sql("SELECT GROUP_CONCAT(Rounded ORDER BY SampleNo) FROM t_round"));
             string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "CNAS_RunSync.log");

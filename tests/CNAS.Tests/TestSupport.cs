@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CNAS_DBSync;
+using Mono.Data.Sqlite;
 using MySqlConnector;
 using Xunit;
 
@@ -75,10 +76,40 @@ namespace CNAS.Tests
             Sql("CREATE TABLE " + table + " (Id INT AUTO_INCREMENT PRIMARY KEY, SampleNo VARCHAR(10), Result DECIMAL(10,2), TestTime DATETIME" + extraColumns + ")");
         }
 
-        /// <summary>Runs action, closing each message box it opens; returns their texts.</summary>
-        public static List<string> CloseMessageBoxes(Action action)
+        /// <summary>
+        /// An SQLite instrument file with rows 1, 2 and 30 days old (the shipped settings show 7 days), mapped into a
+        /// fresh CNAS table whose column 11 (Rounded) takes RawValue.
+        /// </summary>
+        public static SyncInstrumentItemInfo SqliteItem(string table, params object[] rawValues)
+        {
+            CreateResultTable(table, ", C4 INT, C5 INT, C6 INT, C7 INT, C8 INT, C9 INT, C10 INT, Rounded DECIMAL(10,3)");
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
+            using (var conn = new SqliteConnection("Data Source=" + path))
+            {
+                conn.Open();
+                new SqliteCommand("CREATE TABLE Results (SampleNo TEXT, Result DOUBLE, TestTime DATETIME, RawValue)", conn).ExecuteNonQuery();
+                for (int i = 0; i < 3; i++)
+                {
+                    var cmd = new SqliteCommand("INSERT INTO Results VALUES (@no, @r, @t, @raw)", conn);
+                    cmd.Parameters.AddWithValue("@no", "S00" + (i + 1));
+                    cmd.Parameters.AddWithValue("@r", 1.5 + i);
+                    cmd.Parameters.AddWithValue("@t", DateTime.Now.AddDays(new[] { -2, -1, -30 }[i]).ToString("yyyy-MM-dd HH:mm:ss"));
+                    cmd.Parameters.AddWithValue("@raw", i < rawValues.Length ? rawValues[i] : 1);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            var item = Item(table);
+            item.Code = "SQ_" + table;
+            item.SyncInstrumentDSInfo = new InstrumentDataSourceInfo { InstrumentDataSourceType = DataSourceType.SQLLite, LocalPath = path };
+            item.LstSyncPramas.Add(new SyncParamasInfo { SourceTable = "Results", SourceField = "RawValue", TargetTable = table, TargetField = "Rounded" });
+            return item;
+        }
+
+        /// <summary>Runs action, closing each message box it opens (returns their texts); onDialog gets each other modal form once.</summary>
+        public static List<string> CloseMessageBoxes(Action action, Action<Form> onDialog = null)
         {
             var texts = new List<string>();
+            var handled = new HashSet<Form>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
@@ -87,6 +118,8 @@ namespace CNAS.Tests
                     texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     f.Close();
                 }
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name != "MessageBoxForm" && handled.Add(f)).ToList())
+                    onDialog?.Invoke(f);
             };
             timer.Start();
             try { action(); }
