@@ -18,7 +18,7 @@ namespace CNAS_RunSync
         private void btnOK_Click(object sender, EventArgs e)
         {
             string strPwd = FileOperation.GetSystemFormatConfigData().OperationPwd;
-            if (string.IsNullOrEmpty(strPwd) || txtPwd.Text != strPwd)
+            if (txtPwd.Text != strPwd)
             {
                 lblMsg.Text = "操作密码错误，请重新输入！";
                 txtPwd.Clear();

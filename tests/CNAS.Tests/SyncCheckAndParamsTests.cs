@@ -40,8 +40,15 @@ namespace CNAS.Tests
             var cmbTargetField = TestSupport.Find<ComboBox>(form, "cmbTargetField");
             Assert.Equal(new[] { "Id", "SampleNo", "Result", "TestTime" }, cmbTargetField.Items.Cast<string>());
             cmbTargetField.SelectedItem = "TestTime";
-            TestSupport.Find<ComboBox>(form, "cmbSourceTable").Text = "Results";
-            TestSupport.Find<ComboBox>(form, "cmbSourceField").Text = "TestTime";
+            // the source choices come from the tables that frmDatabaseParams hands back
+            TestSupport.CloseMessageBoxes(() => TestSupport.Click(TestSupport.Find<Button>(form, "btnDataSource")),
+                                          dialog => TestSupport.Click(TestSupport.Find<Button>(dialog, "btnOK")));
+            var cmbSourceTable = TestSupport.Find<ComboBox>(form, "cmbSourceTable");
+            Assert.Equal(new[] { "Results" }, cmbSourceTable.Items.Cast<string>());
+            cmbSourceTable.SelectedItem = "Results";
+            var cmbSourceField = TestSupport.Find<ComboBox>(form, "cmbSourceField");
+            Assert.Equal(new[] { "SampleNo", "Result", "TestTime" }, cmbSourceField.Items.Cast<string>());
+            cmbSourceField.SelectedItem = "TestTime";
             TestSupport.Find<CheckBox>(form, "chkDateField").Checked = true;
             TestSupport.Click(TestSupport.Find<Button>(form, "btnAdd"));
             TestSupport.Click(TestSupport.Find<Button>(form, "btnOK"));
