@@ -11,15 +11,6 @@ namespace CNAS.Tests
 {
     public class RunSyncTests
     {
-        private static ucSynchrousMain Show(SyncInstrumentItemInfo item)
-        {
-            var uc = new ucSynchrousMain(item) { Dock = DockStyle.Fill };
-            var form = new Form { ClientSize = new System.Drawing.Size(940, 600) };
-            form.Controls.Add(uc);
-            form.Show();
-            return uc;
-        }
-
         private static List<string> Upload(ucSynchrousMain uc, params int[] rows)
         {
             var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
@@ -66,7 +57,7 @@ namespace CNAS.Tests
         {
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "SyncTime.bin"));
             var item = TestSupport.SqliteItem("t_upload");
-            var uc = Show(item);
+            var uc = TestSupport.Host(new ucSynchrousMain(item));
             var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
             Assert.Equal(new[] { "S002", "S001" }, dgv.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SampleNo"].Value));
 
@@ -75,14 +66,14 @@ namespace CNAS.Tests
             Assert.Equal("S001,S002", TestSupport.Sql("SELECT GROUP_CONCAT(SampleNo ORDER BY SampleNo) FROM t_upload"));
             Assert.Contains("上传操作完成！其中成功2条", TestSupport.Find<RichTextBox>(uc, "rtxtLog").Text);
 
-            var next = Show(item);
+            var next = TestSupport.Host(new ucSynchrousMain(item));
             Assert.StartsWith("最近上传时间：" + DateTime.Now.ToString("yyyy-MM-dd"), TestSupport.Find<Label>(next, "lblTitleLastUpdateTime").Text);
         }
 
         [Fact]
         public void FindKeepsMatchingRowsAndCancelClearsTicks()
         {
-            var uc = Show(TestSupport.SqliteItem("t_find"));
+            var uc = TestSupport.Host(new ucSynchrousMain(TestSupport.SqliteItem("t_find")));
             var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
             TestSupport.Find<ComboBox>(uc, "cmbColumns").SelectedValue = "Result";
             TestSupport.Find<ComboBox>(uc, "combCondition").SelectedItem = "大于";
@@ -99,7 +90,7 @@ namespace CNAS.Tests
         [Fact]
         public void Upload_ValueThatCannotConvertStopsWithTheMessage()
         {
-            var uc = Show(TestSupport.SqliteItem("t_convert", "abc", 1));
+            var uc = TestSupport.Host(new ucSynchrousMain(TestSupport.SqliteItem("t_convert", "abc", 1)));
             var messages = Upload(uc, 1);
             Assert.StartsWith("发生数据转换错误，请重新配置映射字段或修改字段值。", Assert.Single(messages));
             Assert.Equal(0L, TestSupport.Sql("SELECT COUNT(*) FROM t_convert"));
@@ -108,7 +99,7 @@ namespace CNAS.Tests
         [Fact]
         public void Upload_RoundsColumn11HalfToEvenAndLogsIt()
         {
-            var uc = Show(TestSupport.SqliteItem("t_round", 1.225, 1.235));
+            var uc = TestSupport.Host(new ucSynchrousMain(TestSupport.SqliteItem("t_round", 1.225, 1.235)));
             Upload(uc, 0, 1);
             Assert.Equal("1.220,1.240", TestSupport.Sql("SELECT GROUP_CONCAT(Rounded ORDER BY SampleNo) FROM t_round"));
             string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "CNAS_RunSync.log");

@@ -9,15 +9,6 @@ namespace CNAS.Tests
 {
     public class SyncShowTests
     {
-        private static ucSyncShow Show(SyncInstrumentItemInfo item)
-        {
-            var uc = new ucSyncShow(item) { Dock = DockStyle.Fill };
-            var form = new Form { ClientSize = new System.Drawing.Size(1000, 600) };
-            form.Controls.Add(uc);
-            form.Show();
-            return uc;
-        }
-
         private static void Find(ucSyncShow uc, string column, string condition, string value)
         {
             TestSupport.Find<ComboBox>(uc, "cmbColumns").SelectedValue = column;
@@ -34,7 +25,7 @@ namespace CNAS.Tests
         [Fact]
         public void Upload_WritesEachHighlightedRowOnce()
         {
-            var uc = Show(TestSupport.SqliteItem("t_show"));
+            var uc = TestSupport.Host(new ucSyncShow(TestSupport.SqliteItem("t_show")));
             var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
             Assert.Equal(3, dgv.Rows.Count);
             Find(uc, "SampleNo", "不等于", "S002");
@@ -54,7 +45,7 @@ namespace CNAS.Tests
                 conn.Open();
                 new SqliteCommand("UPDATE Results SET SampleNo='S0123456789' WHERE SampleNo='S001'", conn).ExecuteNonQuery();
             }
-            var uc = Show(item);
+            var uc = TestSupport.Host(new ucSyncShow(item));
             Find(uc, "SampleNo", "包含", "S0");
             Assert.Equal(new[] { "数据不满足上传条件，请修改后再上传。错误数据:当前列名【SampleNo】,列值【S0123456789】" }, Upload(uc));
             Assert.Equal(0L, TestSupport.Sql("SELECT COUNT(*) FROM t_long"));
@@ -63,7 +54,7 @@ namespace CNAS.Tests
         [Fact]
         public void ConfigConfirm_RebindsTheGridWithTheNewMappings()
         {
-            var uc = Show(TestSupport.SqliteItem("t_config"));
+            var uc = TestSupport.Host(new ucSyncShow(TestSupport.SqliteItem("t_config")));
             TestSupport.CloseMessageBoxes(() => TestSupport.Click(TestSupport.Find<Button>(uc, "btnConfig")), dialog =>
             {
                 var dgvParams = TestSupport.Find<DataGridView>(dialog, "dgvParams");

@@ -133,6 +133,16 @@ namespace CNAS.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Shows control filling a window of its own, as a host program would.</summary>
+        public static T Host<T>(T control) where T : Control
+        {
+            var form = new Form { ClientSize = new System.Drawing.Size(1000, 600) };
+            control.Dock = DockStyle.Fill;
+            form.Controls.Add(control);
+            form.Show();
+            return control;
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
