@@ -134,7 +134,7 @@ namespace CommonClass
 
         public AccessInstrumentData(string strPath, string strUser, string strPwd)
         {
-            strConnect = string.Format("Driver={{Microsoft Access Driver (*.mdb)}};Dbq={0};Uid={1};Pwd={2};", strPath, strUser, strPwd);
+            strConnect = string.Format("Driver={{Microsoft Access Driver (*.mdb)}};DBQ={0};Uid={1};Pwd={2};", strPath, strUser, strPwd);
         }
 
         public override Dictionary<string, DataTable> GetInstrumentData()

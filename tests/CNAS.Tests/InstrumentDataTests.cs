@@ -19,6 +19,17 @@ namespace CNAS.Tests
             Assert.Equal(new DateTime(2026, 3, 5, 8, 30, 0), dt.Rows[1]["TestTime"]);
         }
 
+        /// <summary>Data/Monitor.mdb: an Access 2000 file from Debian's mrtg-contrib (GPL-2+), one table with one row.</summary>
+        [Fact]
+        public void Access_ReturnsTablesByNameWithRows()
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Monitor.mdb");
+            var data = InstrumentDataFact.CreateInstrumentDataSource(DataSourceType.Access, new object[] { path, "", "" });
+            var dt = data.GetInstrumentData()["Monitor_Authenticate"];
+            Assert.Single(dt.Rows);
+            Assert.Contains("nobody@sunnyline.co.za", dt.Rows[0].ItemArray);
+        }
+
         [Fact]
         public void Sqlite_ReturnsTablesAndRowsSinceATime()
         {

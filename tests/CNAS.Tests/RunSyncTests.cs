@@ -71,6 +71,17 @@ namespace CNAS.Tests
         }
 
         [Fact]
+        public void Upload_ShippedSampleGoesIntoTheShippedSchemasTable()
+        {
+            TestSupport.Sql("DELETE FROM instrument_result");
+            var item = CnasSynchronusClient.FileOperation.GetSyncInstrumentItems()[0];
+            item.SyncTargetDBInfo = TestSupport.DbInfo();
+            var uc = TestSupport.Host(new ucSynchrousMain(item));
+            Assert.Equal(new[] { "上传操作完成！其中成功2条，失败0条，其他0条。" }, Upload(uc, 0, 1));
+            Assert.Equal("S001,S002", TestSupport.Sql("SELECT GROUP_CONCAT(SampleNo ORDER BY SampleNo) FROM instrument_result"));
+        }
+
+        [Fact]
         public void FindKeepsMatchingRowsAndCancelClearsTicks()
         {
             var uc = TestSupport.Host(new ucSynchrousMain(TestSupport.SqliteItem("t_find")));
