@@ -34,11 +34,14 @@ namespace CommonClass
         public abstract Dictionary<string, DataTable> GetInstrumentData();
 
         /// <summary>
-        /// 读取表StrTableName中日期列不早于StrBeginTime的数据行
+        /// 读取表StrTableName中日期列不早于StrBeginTime的数据行；数据源中没有该表时为空表
         /// </summary>
         public DataTable GetInstrumentDataByDate()
         {
-            DataTable dtAll = GetInstrumentData()[StrTableName];
+            Dictionary<string, DataTable> dictTables = GetInstrumentData();
+            if (!dictTables.ContainsKey(StrTableName))
+                return new DataTable();
+            DataTable dtAll = dictTables[StrTableName];
             DateTime dtBegin = Convert.ToDateTime(StrBeginTime);
             DataTable dtResult = dtAll.Clone();
             foreach (DataRow dr in dtAll.Rows)

@@ -146,6 +146,7 @@ namespace CNAS_DBSync
                 // array.
                 case DataSourceType.Excel:
                 default:
+                    syncInstrumentItem.SyncInstrumentDSInfo.LocalPath = txtInportExcel.Text.Trim();
                     instrumentData =
                         InstrumentDataFact.CreateInstrumentDataSource(syncInstrumentItem.SyncInstrumentDSInfo.
                                                                           InstrumentDataSourceType, new object[1]
@@ -229,8 +230,8 @@ namespace CNAS_DBSync
                 syncInstrumentItem.SyncInstrumentDSInfo.InstrumentDataSourceType = DataSourceType.Excel;
             }
             // The Access tab follows the same pattern: it warns when the Excel path or the full
-            // SQLite login is present. On OK it clears the Access and SQLite fields and the stored
-            // login, not the Excel path.
+            // SQLite login is present. On OK it clears the Excel path, the SQLite fields and the
+            // stored path and login.
             if (e.TabPage == tabAccess)
             {
                 bool bolExcel = CheckExcelControl();
@@ -239,9 +240,7 @@ namespace CNAS_DBSync
                 {
                     if (MessageBox.Show("其他数据源存在已保存数据，继续将删除这些值，是否继续", "提示", MessageBoxButtons.OKCancel) == DialogResult.OK)
                     {
-                        txtAccessPath.Text = "";
-                        txtAccessUser.Text = "";
-                        txtAceessPwd.Text = "";
+                        txtInportExcel.Text = "";
                         txtSqliteUser.Text = "";
                         txtSqlitePath.Text = "";
                         txtSqlitePwd.Text = "";

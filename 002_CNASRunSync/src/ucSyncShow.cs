@@ -83,6 +83,8 @@ namespace CNAS_RunSync
                 {
                     if (dtToBind.Columns.Contains(dataGridViewColumn.Name))
                         AddDataTextCell(dataGridViewRow, dataGridViewColumn, dr);
+                    else if (dataGridViewColumn.Name != "GridGuid")
+                        dataGridViewRow.Cells.Add(new DataGridViewTextBoxCell());
                 }
                 // A fresh guid per row keys dictSource, so rows with identical values still map to
                 // their own DataRow.
@@ -140,7 +142,7 @@ namespace CNAS_RunSync
         /// </summary>
         private void btnRunData_Click(object sender, EventArgs e)
         {
-            if (dgvSyncData.Columns.Count <= 0)
+            if (dgvSyncData.Columns.Count <= 0 || !dictSourceTables.ContainsKey(syncInstrumentItem.LstSyncPramas[0].SourceTable))
                 return;
 
             // Clone copies only the schema of the first configured source table, so the upload set
@@ -429,6 +431,8 @@ namespace CNAS_RunSync
             {
                 var strSelectValue = txtFind.Text.ToString();
                 bool bMark = false;
+                // Numeric conditions match nothing where either side is not a number.
+                bool bNumbers = double.TryParse(strValue, out double dValue) & double.TryParse(strSelectValue, out double dSelectValue);
                 switch (combCondition.SelectedValue.ToString())
                 {
                     case "等于":
@@ -446,16 +450,16 @@ namespace CNAS_RunSync
                         bMark = !strValue.Contains(strSelectValue);
                         break;
                     case "大于":
-                        bMark = Convert.ToDouble(strValue) > Convert.ToDouble(strSelectValue);
+                        bMark = bNumbers && dValue > dSelectValue;
                         break;
                     case "不小于":
-                        bMark = Convert.ToDouble(strValue) >= Convert.ToDouble(strSelectValue);
+                        bMark = bNumbers && dValue >= dSelectValue;
                         break;
                     case "小于":
-                        bMark = Convert.ToDouble(strValue) < Convert.ToDouble(strSelectValue);
+                        bMark = bNumbers && dValue < dSelectValue;
                         break;
                     case "不大于":
-                        bMark = Convert.ToDouble(strValue) <= Convert.ToDouble(strSelectValue);
+                        bMark = bNumbers && dValue <= dSelectValue;
                         break;
                 }
                 return bMark;

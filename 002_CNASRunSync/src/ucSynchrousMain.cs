@@ -163,6 +163,7 @@ namespace CNAS_RunSync
                         dgvr.Cells.Add(new DataGridViewCheckBoxCell());
                     }
                     if(dtSource.Columns.Contains(item.Name)) AddDataTextCell(dgvr, item, dr);
+                    else if (item.Index > 0 && item.Name != "GridGuid") dgvr.Cells.Add(new DataGridViewTextBoxCell());
                 }
                 var strGuid = Guid.NewGuid().ToString();
                 var ct = new DataGridViewTextBoxCell { Value = strGuid };
@@ -380,14 +381,14 @@ namespace CNAS_RunSync
             if (sss.Contains('.'))
             {
                 string[] Point = sss.Split('.');
-                // Examples: "1.225" gives "1.22" (even digit, truncated). "1.235" goes to "0.00"
-                // formatting. "1.2341" gives "1.23".
+                // Examples: "1.225" gives "1.22" (even digit, truncated). "1.235" and "1.22501" go
+                // to "0.00" formatting. "1.2341" gives "1.23".
                 if (Point[1].Length > 2)
                 {
                     if (Point[1].Length > 2)
                     {
-                        // n is the second decimal and m the third. num3 is the fourth decimal, or
-                        // "0" when the value has only three decimals.
+                        // n is the second decimal and m the third. num3 holds the decimals after
+                        // the third, or "0" when the value has only three decimals.
                         num1 = (Point[1]).Substring(1, 1);
                         num2 = (Point[1]).Substring(2, 1);
                     }
@@ -395,9 +396,9 @@ namespace CNAS_RunSync
                     m = int.Parse(num2);
                     if (Point[1].Length > 3)
                     {
-                        num3 = (Point[1]).Substring(3, 1);
+                        num3 = (Point[1]).Substring(3);
                     }
-                    num4 = int.Parse(num3);
+                    num4 = num3.Trim('0').Length;
                     if (m > 5 || m < 5)
                     {
                         return Results.ToString("0.00");

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Windows.Forms;
 using CNAS_DBSync;
 using Xunit;
@@ -22,6 +24,10 @@ namespace CNAS.Tests
             };
             form.Show();
             Assert.Equal(item.SyncInstrumentDSInfo.LocalPath, TestSupport.Find<TextBox>(form, "txtInportExcel").Text);
+            // a path typed in the box, not browsed, is the one read and handed on
+            string typedPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            File.Copy(item.SyncInstrumentDSInfo.LocalPath, typedPath);
+            TestSupport.Find<TextBox>(form, "txtInportExcel").Text = typedPath;
             Assert.Equal("", TestSupport.Find<TextBox>(form, "txtDBHost").Text);
 
             var db = TestSupport.DbInfo();
@@ -37,9 +43,24 @@ namespace CNAS.Tests
 
             TestSupport.Click(TestSupport.Find<Button>(form, "btnOK"));
             Assert.Same(item, handedItem);
+            Assert.Equal(typedPath, handedItem.SyncInstrumentDSInfo.LocalPath);
             Assert.Equal(db.DBPort, handedItem.SyncTargetDBInfo.DBPort);
             Assert.Equal(db.DBPwd, handedItem.SyncTargetDBInfo.DBPwd);
             Assert.Equal(2, handedTables["Results"].Rows.Count);
+        }
+
+        [Fact]
+        public void SwitchToAccess_ConfirmedClearsTheExcelPathNotTheAccessFields()
+        {
+            var form = new frmDatabaseParams(TestSupport.Item("t_any"));
+            form.Show();
+            TestSupport.Find<TextBox>(form, "txtAccessPath").Text = "a.mdb";
+            var tabs = TestSupport.Find<TabControl>(form, "tabcDS");
+            var messages = TestSupport.CloseMessageBoxes(() => tabs.SelectedTab = tabs.TabPages["tabAccess"], answer: DialogResult.OK);
+            Assert.Equal(new[] { "其他数据源存在已保存数据，继续将删除这些值，是否继续" }, messages);
+            Assert.Equal("", TestSupport.Find<TextBox>(form, "txtInportExcel").Text);
+            Assert.Equal("a.mdb", TestSupport.Find<TextBox>(form, "txtAccessPath").Text);
+            Assert.Equal(DataSourceType.Access, form.syncInstrumentItem.SyncInstrumentDSInfo.InstrumentDataSourceType);
         }
     }
 }

@@ -84,7 +84,10 @@ namespace CNAS.Tests
         [Fact]
         public void FindKeepsMatchingRowsAndCancelClearsTicks()
         {
-            var uc = TestSupport.Host(new ucSynchrousMain(TestSupport.SqliteItem("t_find")));
+            var item = TestSupport.SqliteItem("t_find");
+            // a configured field the source lacks keeps its empty column, the others keep theirs
+            item.LstSyncPramas.Insert(1, new SyncParamasInfo { SourceTable = "Results", SourceField = "Missing", TargetTable = "t_find", TargetField = "C4" });
+            var uc = TestSupport.Host(new ucSynchrousMain(item));
             var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
             TestSupport.Find<ComboBox>(uc, "cmbColumns").SelectedValue = "Result";
             TestSupport.Find<ComboBox>(uc, "combCondition").SelectedItem = "大于";
@@ -96,6 +99,10 @@ namespace CNAS.Tests
             TestSupport.Click(TestSupport.Find<Button>(uc, "btnCancelFind"));
             Assert.Equal(false, dgv.Rows[0].Cells[0].Value);
             Assert.Equal(new[] { "未能获得上传数据，请查询筛选后重试！" }, Upload(uc));
+
+            // a source table the source lacks: no rows, and nothing to upload
+            item.LstSyncPramas.ForEach(p => p.SourceTable = "NoSuchTable");
+            Assert.Equal(new[] { "未能获得上传数据，请查询筛选后重试！" }, Upload(TestSupport.Host(new ucSynchrousMain(item))));
         }
 
         [Fact]
@@ -113,6 +120,9 @@ namespace CNAS.Tests
             var uc = TestSupport.Host(new ucSynchrousMain(TestSupport.SqliteItem("t_round", 1.225, 1.235)));
             Upload(uc, 0, 1);
             Assert.Equal("1.220,1.240", TestSupport.Sql("SELECT GROUP_CONCAT(Rounded ORDER BY SampleNo) FROM t_round"));
+            // a 5 with non-zero digits after it is above the half, even past the fourth decimal
+            Upload(TestSupport.Host(new ucSynchrousMain(TestSupport.SqliteItem("t_round_up", 1.22501))), 1);
+            Assert.Equal("1.230", TestSupport.Sql("SELECT GROUP_CONCAT(Rounded) FROM t_round_up"));
             string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", "CNAS_RunSync.log");
             log4net.LogManager.Shutdown();
             Assert.Contains("逐行插入目标数据，最终准备插入(更新)数据行1.235", File.ReadAllText(log));

@@ -52,6 +52,27 @@ namespace CNAS.Tests
         }
 
         [Fact]
+        public void SourceOrSearchThatDoesNotFit_LeavesTheScreenWorking()
+        {
+            var item = TestSupport.SqliteItem("t_misfit");
+            // a configured field the source lacks: its cells stay empty, the others keep their columns
+            item.LstSyncPramas.Insert(1, new SyncParamasInfo { SourceTable = "Results", SourceField = "Missing", TargetTable = "t_misfit", TargetField = "C4" });
+            var uc = TestSupport.Host(new ucSyncShow(item));
+            var dgv = TestSupport.Find<DataGridView>(uc, "dgvSyncData");
+            Assert.Equal("1.5", dgv.Rows[0].Cells["Result"].Value);
+            // a numeric condition with text to compare matches nothing
+            Find(uc, "Result", "大于", "abc");
+            Assert.DoesNotContain(dgv.Rows.Cast<DataGridViewRow>(), r => r.DefaultCellStyle.BackColor == System.Drawing.Color.LightCyan);
+            Find(uc, "SampleNo", "等于", "S001");
+            Assert.Equal(new[] { "上传完成！" }, Upload(uc));
+            Assert.Equal("S001", TestSupport.Sql("SELECT GROUP_CONCAT(SampleNo) FROM t_misfit"));
+
+            // a source table the source lacks: columns but no rows, and nothing to upload
+            item.LstSyncPramas.ForEach(p => p.SourceTable = "NoSuchTable");
+            Assert.Empty(Upload(TestSupport.Host(new ucSyncShow(item))));
+        }
+
+        [Fact]
         public void ConfigConfirm_RebindsTheGridWithTheNewMappings()
         {
             var uc = TestSupport.Host(new ucSyncShow(TestSupport.SqliteItem("t_config")));

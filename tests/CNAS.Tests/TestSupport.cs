@@ -105,8 +105,11 @@ namespace CNAS.Tests
             return item;
         }
 
-        /// <summary>Runs action, closing each message box it opens (returns their texts); onDialog gets each other modal form once.</summary>
-        public static List<string> CloseMessageBoxes(Action action, Action<Form> onDialog = null)
+        /// <summary>
+        /// Runs action, closing each message box it opens with answer (returns their texts); onDialog gets each other
+        /// modal form once.
+        /// </summary>
+        public static List<string> CloseMessageBoxes(Action action, Action<Form> onDialog = null, DialogResult answer = DialogResult.Cancel)
         {
             var texts = new List<string>();
             var handled = new HashSet<Form>();
@@ -116,7 +119,7 @@ namespace CNAS.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
                     texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    f.Close();
+                    f.DialogResult = answer;
                 }
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name != "MessageBoxForm" && handled.Add(f)).ToList())
                     onDialog?.Invoke(f);
