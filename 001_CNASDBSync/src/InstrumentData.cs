@@ -38,10 +38,8 @@ namespace CommonClass
         /// </summary>
         public DataTable GetInstrumentDataByDate()
         {
-            Dictionary<string, DataTable> dictTables = GetInstrumentData();
-            if (!dictTables.ContainsKey(StrTableName))
+            if (!GetInstrumentData().TryGetValue(StrTableName, out DataTable dtAll))
                 return new DataTable();
-            DataTable dtAll = dictTables[StrTableName];
             DateTime dtBegin = Convert.ToDateTime(StrBeginTime);
             DataTable dtResult = dtAll.Clone();
             foreach (DataRow dr in dtAll.Rows)
