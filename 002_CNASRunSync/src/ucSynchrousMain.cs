@@ -294,13 +294,13 @@ namespace CNAS_RunSync
             List<DataRow> lstFailedRowData = new List<DataRow>();
             var columnTotalCount = targetTableStructue.Columns.Count;
             // Target columns 11 and later are only logged, except column 11, whose value is first
-            // rewritten by kxjsf.
+            // rewritten by RoundHalfToEven.
             foreach (DataRow drTargetData in targetTableStructue.Rows)
             {
                 if (columnTotalCount > 11 && drTargetData[11].ToString().Length > 1)
                 {
                     AppLog.Error(string.Format("逐行插入目标数据，最终准备插入(更新)数据行{0}", drTargetData[11]));
-                    drTargetData[11] = kxjsf(drTargetData[11].ToString());
+                    drTargetData[11] = RoundHalfToEven(drTargetData[11].ToString());
                 }
                 if (columnTotalCount > 12 && drTargetData[12].ToString().Length > 1)
                 {
@@ -368,57 +368,57 @@ namespace CNAS_RunSync
             }
         }
 
-        private string kxjsf(string sss)
+        private string RoundHalfToEven(string strValue)
         {
             #region 科学计数法转换
-            double Results = Convert.ToDouble(sss);
+            double dValue = Convert.ToDouble(strValue);
             string num1 ="0";
             string num2 ="0";
             string num3 ="0";
             int n;
             int m;
             int num4;
-            if (sss.Contains('.'))
+            if (strValue.Contains('.'))
             {
-                string[] Point = sss.Split('.');
+                string[] strParts = strValue.Split('.');
                 // Examples: "1.225" gives "1.22" (even digit, truncated). "1.235" and "1.22501" go
                 // to "0.00" formatting. "1.2341" gives "1.23".
-                if (Point[1].Length > 2)
+                if (strParts[1].Length > 2)
                 {
-                    if (Point[1].Length > 2)
+                    if (strParts[1].Length > 2)
                     {
                         // n is the second decimal and m the third. num3 holds the decimals after
                         // the third, or "0" when the value has only three decimals.
-                        num1 = (Point[1]).Substring(1, 1);
-                        num2 = (Point[1]).Substring(2, 1);
+                        num1 = (strParts[1]).Substring(1, 1);
+                        num2 = (strParts[1]).Substring(2, 1);
                     }
                     n = int.Parse(num1);
                     m = int.Parse(num2);
-                    if (Point[1].Length > 3)
+                    if (strParts[1].Length > 3)
                     {
-                        num3 = (Point[1]).Substring(3);
+                        num3 = (strParts[1]).Substring(3);
                     }
                     num4 = num3.Trim('0').Length;
                     if (m > 5 || m < 5)
                     {
-                        return Results.ToString("0.00");
+                        return dValue.ToString("0.00");
                     }
                     if (num4 != 0)
                     {
-                        return Results.ToString("0.00");
+                        return dValue.ToString("0.00");
                     }
                     if (n == 0 || n == 2 || n == 4 || n == 6 || n == 8)
                     {
-                        return sss.Substring(0, sss.IndexOf('.') + 3);
+                        return strValue.Substring(0, strValue.IndexOf('.') + 3);
                     }
                     else
                     {
-                        return Results.ToString("0.00");
+                        return dValue.ToString("0.00");
                     }
                 }
                 #endregion
             }
-            return sss;
+            return strValue;
         }
 
         private void cmbColumns_SelectedIndexChanged(object sender, EventArgs e)
