@@ -400,7 +400,6 @@ namespace CNAS_RunSync
                 // Every row is reset before matching, so each search replaces the previous
                 // selection rather than adding to it.
                 row.DefaultCellStyle.BackColor = Color.White;
-                var guid = row.Cells["GridGuid"].Value.ToString();
                 var select = row.Cells[cmbColumns.SelectedValue.ToString()].Value.ToString();
                 if (CheckMatchCondition(select))
                 {
@@ -417,9 +416,6 @@ namespace CNAS_RunSync
                 // form of the source value; unparsable text never matches.
                 if (!DateTime.TryParse(strValue, out d))
                     return false;
-                var sd = dtpSource.Value;
-                var td = dtpTarget.Value;
-                var cd = d;
                 // Both ends are inclusive and include the time of day, so a range of 2019-06-15
                 // 00:00 to 2019-06-30 00:00 excludes a value at 2019-06-30 08:00.
                 if (d >= dtpSource.Value && d <= dtpTarget.Value)
@@ -429,7 +425,7 @@ namespace CNAS_RunSync
             }
             else
             {
-                var strSelectValue = txtFind.Text.ToString();
+                var strSelectValue = txtFind.Text;
                 bool bMark = false;
                 // Numeric conditions match nothing where either side is not a number.
                 bool bNumbers = double.TryParse(strValue, out double dValue) & double.TryParse(strSelectValue, out double dSelectValue);

@@ -508,7 +508,6 @@ namespace CNAS_RunSync
             for (int index = dgvSyncData.Rows.Count - 1; -1 <index; index--)
             {
                 DataGridViewRow dgRow = dgvSyncData.Rows[index];
-                var strGuid = dgRow.Cells["GridGuid"].Value.ToString();
 
                 // When DictField is populated, the combo box shows display names. The grid column
                 // is found by reverse lookup, and a display name that maps to zero or several
@@ -551,14 +550,13 @@ namespace CNAS_RunSync
                     return false;
                 DateTime stateTime = dtpSource.Value;
                 DateTime finishTime = dtpTarget.Value;
-                DateTime checkTime = dt;
                 if (dt >= stateTime && dt <= finishTime)
                     return true;
                 return false;
             }
             else
             {
-                var value = txtFind.Text.ToString();
+                var value = txtFind.Text;
                 bool bSuccess = false;
                 try
                 {
@@ -753,8 +751,7 @@ namespace CNAS_RunSync
                     {
                         try
                         {
-                            var ss = sr.ReadToEnd();
-                            dictSL = JsonConvert.DeserializeObject<Dictionary<string, string>>(ss);
+                            dictSL = JsonConvert.DeserializeObject<Dictionary<string, string>>(sr.ReadToEnd());
                         }
                         catch
                         {
