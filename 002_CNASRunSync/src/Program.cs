@@ -19,11 +19,11 @@ namespace CNAS_RunSync
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            string strECMessageForm = "";
-            CheckAvailability(ref strECMessageForm);
-            if (strECMessageForm != "")
+            string strErrorMsg = "";
+            CheckAvailability(ref strErrorMsg);
+            if (strErrorMsg != "")
             {
-                MessageBox.Show(strECMessageForm);
+                MessageBox.Show(strErrorMsg);
                 return;
             }
 

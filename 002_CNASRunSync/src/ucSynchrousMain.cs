@@ -224,9 +224,9 @@ namespace CNAS_RunSync
             GetUpLoadData(ref dtReadySource);
             if (dtReadySource.Rows.Count <=0)
             {
-                var temp = "未能获得上传数据，请查询筛选后重试！";
-                MessageBox.Show(temp);
-                WriteMsgToRichTextBox(temp);
+                var strMsg = "未能获得上传数据，请查询筛选后重试！";
+                MessageBox.Show(strMsg);
+                WriteMsgToRichTextBox(strMsg);
             }
             // This still runs when nothing is ticked. RunUpLoad returns at once on an empty table.
             RunUpLoad(dtReadySource);
@@ -269,8 +269,8 @@ namespace CNAS_RunSync
                 WriteMsgToRichTextBox("未能成功读取CNAS数据库列，请检查数据库配置。");
                 return;
             }
-            CnasInsertOperation cId = new CnasInsertOperation() { syncInstrumentItem = syncInstrumentItem };
-            string errMsg = cId.CreateInputData(dtReadySource, ref targetTableStructue);
+            CnasInsertOperation insertOperation = new CnasInsertOperation() { syncInstrumentItem = syncInstrumentItem };
+            string errMsg = insertOperation.CreateInputData(dtReadySource, ref targetTableStructue);
             if (errMsg != "")
             {
                 MessageBox.Show(errMsg);
@@ -282,7 +282,7 @@ namespace CNAS_RunSync
                 WriteMsgToRichTextBox("未能获取到符合要求的数据，请检查配置或联系管理员。");
                 return;
             }
-            cId.CheckInsertDataFormat(targetTableStructue,ref errMsg);
+            insertOperation.CheckInsertDataFormat(targetTableStructue,ref errMsg);
             if(errMsg!="")
             {
                 MessageBox.Show(errMsg);
@@ -742,7 +742,7 @@ namespace CNAS_RunSync
         {
             // Returns null when the file is missing, unreadable or not valid JSON, so callers must
             // check for null.
-            Dictionary<string, string> dictSL = null;
+            Dictionary<string, string> dictSyncTime = null;
             if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Cache", "SyncTime.bin")))
             {
                 try
@@ -751,7 +751,7 @@ namespace CNAS_RunSync
                     {
                         try
                         {
-                            dictSL = JsonConvert.DeserializeObject<Dictionary<string, string>>(sr.ReadToEnd());
+                            dictSyncTime = JsonConvert.DeserializeObject<Dictionary<string, string>>(sr.ReadToEnd());
                         }
                         catch
                         {
@@ -768,7 +768,7 @@ namespace CNAS_RunSync
                     Debug.WriteLine(ex.Message);
                 }
             }
-            return dictSL;
+            return dictSyncTime;
         }
 
     }
