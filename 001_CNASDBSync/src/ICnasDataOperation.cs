@@ -8,7 +8,7 @@ namespace CNAS_DBSync
     public interface ICnasDataOperation
     {
         /// <summary>
-        /// 测试MyhSql数据库是否能连通;
+        /// 测试MySql数据库是否能连通;
         /// </summary>
         /// <param name="strHost"></param>
         /// <param name="strName"></param>

@@ -11,10 +11,9 @@ namespace CNAS_DBSync
         ///仪器编号
         ///</summary>
         public string GUID { get; set; }
-        /// <summary>
-        /// The existing summary above GUID describes an instrument number, while this is a separate
-        /// Code property; the two values are not tied together here.
-        /// </summary>
+        ///<summary>
+        ///仪器代码
+        ///</summary>
         public string Code { get; set; }
         ///<summary>
         ///仪器数据源
