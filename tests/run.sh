@@ -20,7 +20,7 @@ CREATE DATABASE cnas CHARACTER SET utf8mb4;
 CREATE USER 'cnas'@'127.0.0.1' IDENTIFIED BY 'cnas_pwd';
 GRANT ALL ON cnas.* TO 'cnas'@'127.0.0.1';
 SQL
-mariadb --socket="$D/mysqld.sock" -uroot cnas < "$ROOT/001_CNASDBSync/sql/cnas_schema.sql"
+mariadb --socket="$D/mysqld.sock" -uroot cnas < "$ROOT/CNAS_DBSync/sql/cnas_schema.sql"
 for i in $(seq 30); do [ -e "/tmp/.X11-unix/X$N" ] && break; sleep 1; done
 export CNAS_TEST_PORT="$PORT" DISPLAY=":$N"
 cd "$ROOT"
